@@ -208,6 +208,7 @@ namespace DallaNex
 			catch(Exception e)
 			{
 				Console.WriteLine("Move File ERROR :" + e);
+				return false;
 			}
 			return result;
 		}

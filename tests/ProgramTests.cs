@@ -123,6 +123,7 @@ namespace DallaNex.Tests
 		[InlineData("FW_Version.asm", "ABC_PRJ_V3.h", "ABC_PRJ.h", "Conversion Fail")]
 		[InlineData("Debug/Exe/main.hex", null, null, "Could not find File_")]
 		[InlineData("Debug/Exe/_ABC_PRJ_V3.hex", null, null, "Could not find File :")]
+		[InlineData("CyderioPasingFileCfg.ini", "DestSaveHexDirectory = Release", "DestSaveHexDirectory = FW_Version.asm", "Move File ERROR")]
 		public void FailedStepExitsWithError(string file, string from, string to, string message)
 		{
 			LayOut(QuotedNameSource, "_ABC_PRJ_V3.hex");
