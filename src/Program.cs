@@ -116,9 +116,9 @@ namespace DallaNex
 			
 			// 4. 接下來開始 拆解 路徑存檔
 			string parentDir;
-			string PRG_Path;
-			string EEP_Path;
-			string TestVerFunclog;
+			string Source_Path;
+			string Dest_Path;
+			string FW_Info_Path;
 			bool bExistDirectory;
 			
 			// The version order is Major.Minor.EEPROM.Reserved. The EEPROM part comes from the
@@ -132,15 +132,15 @@ namespace DallaNex
 			// The folder name has the project name, the version and a timestamp down to the
 			// second, so a repeat run normally gets a new folder.
 			parentDir = Path.Combine(parentDir , gParsingProjectName + "_"+ gParsingFullyVersionStr + "_" + gCurrentDateTimeStr);
-			PRG_Path = Path.Combine(".\\" , SourceHexPRGName);
-			EEP_Path = Path.Combine(parentDir , gPrgHexFileName);
+			Source_Path = Path.Combine(".\\" , SourceHexPRGName);
+			Dest_Path = Path.Combine(parentDir , gPrgHexFileName);
 			
 			Directory.SetCurrentDirectory(gCurrentProjectDirectory);
 			try
 			{
-				if (File.Exists(PRG_Path) == false)
+				if (File.Exists(Source_Path) == false)
 				{
-					Console.WriteLine("Could not find File_ : " + PRG_Path);
+					Console.WriteLine("Could not find File_ : " + Source_Path);
 					return false;
 				}
 				
@@ -152,10 +152,10 @@ namespace DallaNex
 			        Directory.CreateDirectory(parentDir);
 			    }
 
-				TestVerFunclog = Path.Combine(parentDir , "FW_Info.txt");
+				FW_Info_Path = Path.Combine(parentDir , "FW_Info.txt");
 				// The info file is written before either hex file is moved. It stays in the folder
 				// even if a move below fails.
-				using (StreamWriter outfile = new StreamWriter(TestVerFunclog))
+				using (StreamWriter outfile = new StreamWriter(FW_Info_Path))
 				{
 					outfile.WriteLine("[Building Date] ");
 					// DateTime.Now is read again here, so the date and time written can differ
@@ -175,35 +175,35 @@ namespace DallaNex
 
 				// File.Move throws if the destination already exists, so an existing copy is
 				// deleted first.
-				if (File.Exists(EEP_Path))
+				if (File.Exists(Dest_Path))
 				{
-					Console.WriteLine("Del Org file :" + EEP_Path);
-					File.Delete(EEP_Path);
+					Console.WriteLine("Del Org file :" + Dest_Path);
+					File.Delete(Dest_Path);
 				}
-			    Console.WriteLine("Remove file From :" + PRG_Path);
-			    Console.WriteLine("To Dest :" + EEP_Path);
+			    Console.WriteLine("Remove file From :" + Source_Path);
+			    Console.WriteLine("To Dest :" + Dest_Path);
 			    // To move a file or folder to a new location:
-			    File.Move(PRG_Path, EEP_Path);
+			    File.Move(Source_Path, Dest_Path);
 			    
 			    // The EEPROM source is looked up under its own directory, using the generated
 			    // data-file name.
-			    PRG_Path = Path.Combine(".\\" , SourceHexEepromDirectory);
-				PRG_Path = Path.Combine(PRG_Path , gPrgUserDefineHexFileName);
-				EEP_Path = Path.Combine(parentDir , gPrgUserDefineHexFileName);				
-				if (File.Exists(PRG_Path) == false)
+			    Source_Path = Path.Combine(".\\" , SourceHexEepromDirectory);
+				Source_Path = Path.Combine(Source_Path , gPrgUserDefineHexFileName);
+				Dest_Path = Path.Combine(parentDir , gPrgUserDefineHexFileName);				
+				if (File.Exists(Source_Path) == false)
 				{
-					Console.WriteLine("Could not find File : " + PRG_Path);
+					Console.WriteLine("Could not find File : " + Source_Path);
 					return false;
 				}
-				if (File.Exists(EEP_Path))
+				if (File.Exists(Dest_Path))
 				{
-					Console.WriteLine("Del Org file :" + EEP_Path);
-					File.Delete(EEP_Path);
+					Console.WriteLine("Del Org file :" + Dest_Path);
+					File.Delete(Dest_Path);
 				}
-			    Console.WriteLine("Remove file From :" + PRG_Path);
+			    Console.WriteLine("Remove file From :" + Source_Path);
 			    Console.WriteLine("To Dest Folder:" + parentDir);
 			    // To move a file or folder to a new location:
-			    File.Move(PRG_Path,EEP_Path);
+			    File.Move(Source_Path,Dest_Path);
 			}
 			catch(Exception e)
 			{
