@@ -62,7 +62,7 @@ namespace DallaNex
 		private string gCurrentDateTimeStr = "";
 		private string gPrgHexFileName = "";
 		private string gPrgUserDefineHexFileName = "";
-		private string gPrgHexFolderName = "";
+		private string gPrgHexBaseName = "";
 		
 		public Main_Function_Class(string currentProjectDirectory)
 		{
@@ -218,7 +218,7 @@ namespace DallaNex
 			bool result = false;
 			string[] value_string;
 			string value_String;
-			bool bFunCheck = false;
+			bool bFileName = false;
 			bool bVerMajor = false;
 			bool bVerMinor = false;
 			bool bVerReserved = false;
@@ -233,7 +233,7 @@ namespace DallaNex
 				{
 					if (command_string.StartsWith(ParsingFileNameStr) == true)
 					{
-						bFunCheck = true;
+						bFileName = true;
 						bVerMajor = false;
 						bVerMinor = false;
 						bVerReserved = false;
@@ -241,7 +241,7 @@ namespace DallaNex
 					}
 					else if (command_string.StartsWith(ParsingMajorVerStr) == true)
 					{
-						bFunCheck = false;
+						bFileName = false;
 						bVerMajor = true;
 						bVerMinor = false;
 						bVerReserved = false;
@@ -249,7 +249,7 @@ namespace DallaNex
 					}
 					else if (command_string.StartsWith(ParsingMinorVerStr) == true)
 					{
-						bFunCheck = false;
+						bFileName = false;
 						bVerMajor = false;
 						bVerMinor = true;
 						bVerReserved = false;
@@ -257,7 +257,7 @@ namespace DallaNex
 					}
 					else if (command_string.StartsWith(ParsingReservedVerStr) == true)
 					{
-						bFunCheck = false;
+						bFileName = false;
 						bVerMajor = false;
 						bVerMinor = false;
 						bVerReserved = true;
@@ -265,7 +265,7 @@ namespace DallaNex
 					}
 					else if (command_string.StartsWith(ParsingProjectNameStr) == true)
 					{
-						bFunCheck = false;
+						bFileName = false;
 						bVerMajor = false;
 						bVerMinor = false;
 						bVerReserved = false;
@@ -274,7 +274,7 @@ namespace DallaNex
 				}
 				else
 				{
-					if ((bFunCheck == true)	&& command_string.StartsWith("DC8"))
+					if ((bFileName == true)	&& command_string.StartsWith("DC8"))
 					{
 						// Each DC8 line is added with "DC8" blanked and a trailing comma. This
 						// lets a value spread over several lines be split on ',' later.
@@ -341,8 +341,8 @@ namespace DallaNex
 					}
 				}
 				value_String = value_String.Replace('H', ' ');
-				byte[] nameAryList = HM_Utilitys.HexStringToByteArray(value_String);
-				gParsingProjectName = HM_Utilitys.ByteArrayToString(nameAryList);
+				byte[] nameByteArr = HM_Utilitys.HexStringToByteArray(value_String);
+				gParsingProjectName = HM_Utilitys.ByteArrayToString(nameByteArr);
 			}
 			
 			value_String = gParsingFileName.Trim();
@@ -365,8 +365,8 @@ namespace DallaNex
 					}
 				}
 				value_String = value_String.Replace('H', ' ');
-				byte[] nameAryList = HM_Utilitys.HexStringToByteArray(value_String);
-				gParsingFileName = HM_Utilitys.ByteArrayToString(nameAryList);
+				byte[] nameByteArr = HM_Utilitys.HexStringToByteArray(value_String);
+				gParsingFileName = HM_Utilitys.ByteArrayToString(nameByteArr);
 			}
 			
 			gParsingUserDefineFileName = gParsingFileName;
@@ -379,19 +379,19 @@ namespace DallaNex
 			// "ABC_PRJ_V3.h" becomes "PRJ_V3".
 			gParsingFileName = gParsingFileName.Replace(SourceHexEepromHeadString, "");
 			string[] FileAryStrArr = gParsingFileName.Split('.');
-			gPrgHexFolderName = FileAryStrArr[0];
+			gPrgHexBaseName = FileAryStrArr[0];
 			
 			try
 			{
 				value_String = "";
 				// The parts are searched from the end, so the last token starting with "V" is the
 				// one taken as the EEPROM version. "PRJ_V3" gives EEPROM version 3.
-				string[] Str2AryArr = gPrgHexFolderName.Split('_', '.');
-				Array.Reverse(Str2AryArr);
+				string[] NamePartArr = gPrgHexBaseName.Split('_', '.');
+				Array.Reverse(NamePartArr);
 				int index = 0;
-				foreach (string Str2Array in Str2AryArr)
+				foreach (string NamePart in NamePartArr)
 				{
-					value_String = Str2Array.ToUpper().Trim();
+					value_String = NamePart.ToUpper().Trim();
 					if(value_String.StartsWith("V"))
 					{
 						value_String = value_String.Replace("V","");
@@ -405,18 +405,18 @@ namespace DallaNex
 				gParsingEEPROMVer = Convert.ToByte(value_String);
 				// The version token is blanked and skipped when the name is rebuilt. The other
 				// tokens keep their order and are joined with '_'.
-				Str2AryArr[index] = "";
-				Array.Reverse(Str2AryArr);
-				gPrgHexFolderName = "";
-				foreach (string Str2Array in Str2AryArr)
+				NamePartArr[index] = "";
+				Array.Reverse(NamePartArr);
+				gPrgHexBaseName = "";
+				foreach (string NamePart in NamePartArr)
 				{
-					value_String = Str2Array;
+					value_String = NamePart;
 					if (value_String == string.Empty)
 						continue;
-					gPrgHexFolderName = gPrgHexFolderName + value_String + "_";
+					gPrgHexBaseName = gPrgHexBaseName + value_String + "_";
 				}
-				gPrgHexFolderName = gPrgHexFolderName + "V" + gParsingMajorVer + "." + gParsingMinorVer + "." + gParsingEEPROMVer + "." + gParsingReservedVer;
-				gPrgHexFileName = gPrgHexFolderName + ".hex";
+				gPrgHexBaseName = gPrgHexBaseName + "V" + gParsingMajorVer + "." + gParsingMinorVer + "." + gParsingEEPROMVer + "." + gParsingReservedVer;
+				gPrgHexFileName = gPrgHexBaseName + ".hex";
 			}
 			catch (Exception e)
 			{
@@ -449,7 +449,7 @@ namespace DallaNex
 				// encoding.
 				StreamReader Infile = new StreamReader(aFile,System.Text.Encoding.Default);
 				string Info_Line_String;
-				bool PingValuepasing   = false;
+				bool bValueParsing   = false;
 				
 				while((Infile.Peek() >= 0))
 				{
@@ -473,17 +473,17 @@ namespace DallaNex
 						   (Info_Line_String.StartsWith(this.ParsingReservedVerStr) == true) ||
 						   (Info_Line_String.StartsWith(this.ParsingProjectNameStr) == true))
 						{
-							PingValuepasing= true;
+							bValueParsing= true;
 							valid_Line_String_List.Add(Info_Line_String);
 							continue;
 						}
 						else
 						{
-							PingValuepasing = false;
+							bValueParsing = false;
 						}
 					}
 					
-					if(PingValuepasing == true)
+					if(bValueParsing == true)
 					{
 						// Inside a matching section, only lines starting with "DC8" are kept. All
 						// other lines are ignored.
