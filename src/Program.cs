@@ -215,7 +215,6 @@ namespace DallaNex
 		
 		private bool assignedValues(System.Collections.Generic.List<string> ValuesList)
 		{
-			bool result = false;
 			string[] value_string;
 			string value_String;
 			bool bFileName = false;
